@@ -1,0 +1,26 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace valbeRio
+{
+    public partial class PopupWindow : Window
+    {
+        /// <summary>
+        /// Shows the given text in an editable box; the Copy button copies whatever the box holds
+        /// when clicked, including user edits.
+        /// </summary>
+        public PopupWindow(string resultText)
+        {
+            InitializeComponent();
+            ResultTextBox.Text = resultText;
+        }
+
+        private void CopyButton_Click(object sender, RoutedEventArgs e)
+        {
+            // Clipboard.SetText throws on an empty string, and throws when the clipboard is held
+            // by another process.
+            Clipboard.SetText(ResultTextBox.Text);
+            MessageBox.Show("Text copied to clipboard!", "Copy Successful");
+        }
+    }
+}
