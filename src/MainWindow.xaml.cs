@@ -470,7 +470,7 @@ namespace valbeRio
             string selectedCompany = ((ComboBoxItem)VariableComboBox.SelectedItem)?.Content.ToString();
             switch (selectedCompany)
             {
-                case "FENTATRA":
+                case "Company1":
                     StringBuilder fentatraBuilder = new StringBuilder();
                     // A null contact method still writes the line, as "Inbound " with nothing
                     // after it.
@@ -489,7 +489,7 @@ namespace valbeRio
                     fentatraBuilder.AppendLine($"{(escalated ? "Escalated ticket" : resolution)}");
                     if (!string.IsNullOrEmpty(escalteam)) fentatraBuilder.AppendLine($"Escalation team: {escalteam}");
                     return fentatraBuilder.ToString();
-                case "VALVOLIX":
+                case "Company2":
                     StringBuilder valvolixBuilder = new StringBuilder();
                     valvolixBuilder.AppendLine($"Inbound {contactMethod}");
                     if (!string.IsNullOrEmpty(name)) valvolixBuilder.AppendLine($"Name: {name}");
@@ -507,7 +507,7 @@ namespace valbeRio
                     valvolixBuilder.AppendLine($"{(escalated ? "Escalated ticket" : resolution)}");
                     if (!string.IsNullOrEmpty(escalteam)) valvolixBuilder.AppendLine($"Escalation team: {escalteam}");
                     return valvolixBuilder.ToString();
-                case "IXNOVIK":
+                case "Company3":
                     StringBuilder ixnovikBuilder = new StringBuilder();
                     ixnovikBuilder.AppendLine($"Inbound {contactMethod}");
                     if (!string.IsNullOrEmpty(name)) ixnovikBuilder.AppendLine($"Name: {name}");
@@ -522,7 +522,7 @@ namespace valbeRio
                     ixnovikBuilder.AppendLine($"{(escalated ? "Escalated ticket" : resolution)}");
                     if (!string.IsNullOrEmpty(escalteam)) ixnovikBuilder.AppendLine($"Escalation team: {escalteam}");
                     return ixnovikBuilder.ToString();
-                case "SUBZERO":
+                case "Company4":
                     StringBuilder subzeroBuilder = new StringBuilder();
                     subzeroBuilder.AppendLine($"Inbound {contactMethod}");
                     if (!string.IsNullOrEmpty(name)) subzeroBuilder.AppendLine($"Name: {name}");
@@ -537,7 +537,7 @@ namespace valbeRio
                     subzeroBuilder.AppendLine($"{(escalated ? "Escalated ticket" : resolution)}");
                     if (!string.IsNullOrEmpty(escalteam)) subzeroBuilder.AppendLine($"Escalation team: {escalteam}");
                     return subzeroBuilder.ToString();
-                case "PELDATRA":
+                case "Company5":
                     StringBuilder peldatraBuilder = new StringBuilder();
                     peldatraBuilder.AppendLine($"Inbound {contactMethod}");
                     if (!string.IsNullOrEmpty(name)) peldatraBuilder.AppendLine($"Name: {name}");
@@ -552,7 +552,7 @@ namespace valbeRio
                     peldatraBuilder.AppendLine($"{(escalated ? "Escalated ticket" : resolution)}");
                     if (!string.IsNullOrEmpty(escalteam)) peldatraBuilder.AppendLine($"Escalation team: {escalteam}");
                     return peldatraBuilder.ToString();
-                case "RENLAZA":
+                case "Company6":
                     StringBuilder renlazaBuilder = new StringBuilder();
                     // This format puts the bare user ID first, above the "Inbound" line, with no
                     // label.
@@ -571,7 +571,7 @@ namespace valbeRio
                     renlazaBuilder.AppendLine($"{(escalated ? "Assigned ticket to queue" : resolution)}");
                     if (!string.IsNullOrEmpty(escalteam)) renlazaBuilder.AppendLine($"Paged ticket to: {escalteam}");
                     return renlazaBuilder.ToString();
-                case "DORRIVIO":
+                case "Company7":
                     StringBuilder dorrivioBuilder = new StringBuilder();
                     if (!string.IsNullOrEmpty(userID)) dorrivioBuilder.AppendLine($"{userID}");
                     dorrivioBuilder.AppendLine($"Inbound {contactMethod}");
@@ -586,7 +586,7 @@ namespace valbeRio
                     dorrivioBuilder.AppendLine($"{(escalated ? "Escalated ticket" : resolution)}");
                     if (!string.IsNullOrEmpty(escalteam)) dorrivioBuilder.AppendLine($"Escalation Team: {escalteam}");
                     return dorrivioBuilder.ToString();
-                case "DALBEVEX":
+                case "Company8":
                     StringBuilder dalbevexBuilder = new StringBuilder();
                     if (!string.IsNullOrEmpty(userID)) dalbevexBuilder.AppendLine($"{userID}");
                     dalbevexBuilder.AppendLine($"Inbound {contactMethod}");
@@ -601,7 +601,7 @@ namespace valbeRio
                     dalbevexBuilder.AppendLine($"{(escalated ? "Escalated ticket" : resolution)}");
                     if (!string.IsNullOrEmpty(escalteam)) dalbevexBuilder.AppendLine($"Escalation Team: {escalteam}");
                     return dalbevexBuilder.ToString();
-                case "SYRORIO":
+                case "Company9":
                     StringBuilder syrorioBuilder = new StringBuilder();
                     syrorioBuilder.AppendLine($"Inbound {contactMethod}");
                     if (!string.IsNullOrEmpty(name)) syrorioBuilder.AppendLine($"Name: {name}");
@@ -616,7 +616,7 @@ namespace valbeRio
                     syrorioBuilder.AppendLine($"{(escalated ? "Escalated ticket" : resolution)}");
                     if (!string.IsNullOrEmpty(escalteam)) syrorioBuilder.AppendLine($"Escalation team: {escalteam}");
                     return syrorioBuilder.ToString();
-                case "VELMERA":
+                case "Company10":
                     StringBuilder velmeraBuilder = new StringBuilder();
                     velmeraBuilder.AppendLine($"Inbound {contactMethod}");
                     if (!string.IsNullOrEmpty(name)) velmeraBuilder.AppendLine($"Name: {name}");
@@ -631,7 +631,7 @@ namespace valbeRio
                     velmeraBuilder.AppendLine($"{(escalated ? "Escalated ticket" : resolution)}");
                     if (!string.IsNullOrEmpty(escalteam)) velmeraBuilder.AppendLine($"Escalation team: {escalteam}");
                     return velmeraBuilder.ToString();
-                case "GARLANOR":
+                case "Company11":
                     StringBuilder garlanorBuilder = new StringBuilder();
                     garlanorBuilder.AppendLine($"Inbound {contactMethod}");
                     if (!string.IsNullOrEmpty(name)) garlanorBuilder.AppendLine($"Name: {name}");
@@ -646,7 +646,7 @@ namespace valbeRio
                     garlanorBuilder.AppendLine($"{(escalated ? "Escalated ticket" : resolution)}");
                     if (!string.IsNullOrEmpty(escalteam)) garlanorBuilder.AppendLine($"Escalation team: {escalteam}");
                     return garlanorBuilder.ToString();
-                case "SELBEVIK":
+                case "Company12":
                     StringBuilder selbevikBuilder = new StringBuilder();
                     selbevikBuilder.AppendLine($"Inbound {contactMethod}");
                     if (!string.IsNullOrEmpty(name)) selbevikBuilder.AppendLine($"Name: {name}");
@@ -664,7 +664,7 @@ namespace valbeRio
                     selbevikBuilder.AppendLine($"{(escalated ? "Escalated ticket" : resolution)}");
                     if (!string.IsNullOrEmpty(escalteam)) selbevikBuilder.AppendLine($"Escalation team: {escalteam}");
                     return selbevikBuilder.ToString();
-                case "DALSAREX":
+                case "Company13":
                     StringBuilder dalsarexBuilder = new StringBuilder();
                     dalsarexBuilder.AppendLine($"Inbound {contactMethod}");
                     if (!string.IsNullOrEmpty(name)) dalsarexBuilder.AppendLine($"Name: {name}");
@@ -679,7 +679,7 @@ namespace valbeRio
                     dalsarexBuilder.AppendLine($"{(escalated ? "Escalated ticket" : resolution)}");
                     if (!string.IsNullOrEmpty(escalteam)) dalsarexBuilder.AppendLine($"Escalation team: {escalteam}");
                     return dalsarexBuilder.ToString();
-                case "ALDEVO":
+                case "Company14":
                     StringBuilder allintBuilder = new StringBuilder();
                     allintBuilder.AppendLine($"Inbound {contactMethod}");
                     if (!string.IsNullOrEmpty(name)) allintBuilder.AppendLine($"Name: {name}");
@@ -694,7 +694,7 @@ namespace valbeRio
                     allintBuilder.AppendLine($"{(escalated ? "Escalated ticket" : resolution)}");
                     if (!string.IsNullOrEmpty(escalteam)) allintBuilder.AppendLine($"Escalation team: {escalteam}");
                     return allintBuilder.ToString();
-                case "SPECTRUM":
+                case "Company15":
                     StringBuilder spectrumBuilder = new StringBuilder();
                     spectrumBuilder.AppendLine($"Inbound {contactMethod}");
                     if (!string.IsNullOrEmpty(name)) spectrumBuilder.AppendLine($"Name: {name}");
@@ -728,7 +728,7 @@ namespace valbeRio
             string selectedCompany = ((ComboBoxItem)VariableComboBox.SelectedItem)?.Content.ToString();
             switch (selectedCompany)
             {
-                case "FENTATRA":
+                case "Company1":
                     StringBuilder fentatraBuilder = new StringBuilder();
                     fentatraBuilder.AppendLine($"Inbound {contactMethod}");
                     if (!string.IsNullOrEmpty(name)) fentatraBuilder.AppendLine($"Name: {name}");
@@ -737,7 +737,7 @@ namespace valbeRio
                     if (!string.IsNullOrEmpty(errorMessage)) fentatraBuilder.AppendLine($"Error message: {errorMessage}");
                     if (!string.IsNullOrEmpty(location)) fentatraBuilder.AppendLine($"Location: {location}");
                     return fentatraBuilder.ToString();
-                case "VALVOLIX":
+                case "Company2":
                     StringBuilder valvolixBuilder = new StringBuilder();
                     valvolixBuilder.AppendLine($"Inbound {contactMethod}");
                     if (!string.IsNullOrEmpty(name)) valvolixBuilder.AppendLine($"Name: {name}");
@@ -748,7 +748,7 @@ namespace valbeRio
                     if (!string.IsNullOrEmpty(machineName)) valvolixBuilder.AppendLine($"Machine name: {machineName}");
                     if (!string.IsNullOrEmpty(companyName)) valvolixBuilder.AppendLine($"Company name: {companyName}");
                     return valvolixBuilder.ToString();
-                case "IXNOVIK":
+                case "Company3":
                     StringBuilder ixnovikBuilder = new StringBuilder();
                     ixnovikBuilder.AppendLine($"Inbound {contactMethod}");
                     if (!string.IsNullOrEmpty(name)) ixnovikBuilder.AppendLine($"Name: {name}");
@@ -758,7 +758,7 @@ namespace valbeRio
                     if (!string.IsNullOrEmpty(description)) ixnovikBuilder.AppendLine($"Description: User {name} reports {description}");
                     if (!string.IsNullOrEmpty(errorMessage)) ixnovikBuilder.AppendLine($"Error message: {errorMessage}");
                     return ixnovikBuilder.ToString();
-                case "SUBZERO":
+                case "Company4":
                     StringBuilder subzeroBuilder = new StringBuilder();
                     subzeroBuilder.AppendLine($"Inbound {contactMethod}");
                     if (!string.IsNullOrEmpty(name)) subzeroBuilder.AppendLine($"Name: {name}");
@@ -769,7 +769,7 @@ namespace valbeRio
                     if (!string.IsNullOrEmpty(description)) subzeroBuilder.AppendLine($"Description: User {name} reports {description}");
                     if (!string.IsNullOrEmpty(errorMessage)) subzeroBuilder.AppendLine($"Error message: {errorMessage}");
                     return subzeroBuilder.ToString();
-                case "PELDATRA":
+                case "Company5":
                     StringBuilder peldatraBuilder = new StringBuilder();
                     peldatraBuilder.AppendLine($"Inbound {contactMethod}");
                     if (!string.IsNullOrEmpty(name)) peldatraBuilder.AppendLine($"Name: {name}");
@@ -779,7 +779,7 @@ namespace valbeRio
                     if (!string.IsNullOrEmpty(description)) peldatraBuilder.AppendLine($"Description: User {name} reports {description}");
                     if (!string.IsNullOrEmpty(errorMessage)) peldatraBuilder.AppendLine($"Error message: {errorMessage}");
                     return peldatraBuilder.ToString();
-                case "RENLAZA":
+                case "Company6":
                     StringBuilder renlazaBuilder = new StringBuilder();
                     // The user ID leads the text unlabelled, as in the full notes for this client.
                     if (!string.IsNullOrEmpty(userID)) renlazaBuilder.AppendLine($"{userID}");
@@ -791,7 +791,7 @@ namespace valbeRio
                     if (!string.IsNullOrEmpty(errorMessage)) renlazaBuilder.AppendLine($"Error message: {errorMessage}");
                     if (!string.IsNullOrEmpty(location)) renlazaBuilder.AppendLine($"Location: {location}");
                     return renlazaBuilder.ToString();
-                case "DORRIVIO":
+                case "Company7":
                     StringBuilder dorrivioBuilder = new StringBuilder();
                     if (!string.IsNullOrEmpty(userID)) dorrivioBuilder.AppendLine($"{userID}");
                     dorrivioBuilder.AppendLine($"Inbound {contactMethod}");
@@ -802,7 +802,7 @@ namespace valbeRio
                     if (!string.IsNullOrEmpty(errorMessage)) dorrivioBuilder.AppendLine($"Error message: {errorMessage}");
                     if (!string.IsNullOrEmpty(location)) dorrivioBuilder.AppendLine($"Location: {location}");
                     return dorrivioBuilder.ToString();
-                case "DALBEVEX":
+                case "Company8":
                     StringBuilder dalbevexBuilder = new StringBuilder();
                     if (!string.IsNullOrEmpty(userID)) dalbevexBuilder.AppendLine($"{userID}");
                     dalbevexBuilder.AppendLine($"Inbound {contactMethod}");
@@ -813,7 +813,7 @@ namespace valbeRio
                     if (!string.IsNullOrEmpty(errorMessage)) dalbevexBuilder.AppendLine($"Error message: {errorMessage}");
                     if (!string.IsNullOrEmpty(location)) dalbevexBuilder.AppendLine($"Location: {location}");
                     return dalbevexBuilder.ToString();
-                case "SYRORIO":
+                case "Company9":
                     StringBuilder syrorioBuilder = new StringBuilder();
                     syrorioBuilder.AppendLine($"Inbound {contactMethod}");
                     if (!string.IsNullOrEmpty(name)) syrorioBuilder.AppendLine($"Name: {name}");
@@ -823,7 +823,7 @@ namespace valbeRio
                     if (!string.IsNullOrEmpty(errorMessage)) syrorioBuilder.AppendLine($"Error message: {errorMessage}");
                     if (!string.IsNullOrEmpty(location)) syrorioBuilder.AppendLine($"Location: {location}");
                     return syrorioBuilder.ToString();
-                case "VELMERA":
+                case "Company10":
                     StringBuilder velmeraBuilder = new StringBuilder();
                     velmeraBuilder.AppendLine($"Inbound {contactMethod}");
                     if (!string.IsNullOrEmpty(name)) velmeraBuilder.AppendLine($"Name: {name}");
@@ -833,7 +833,7 @@ namespace valbeRio
                     if (!string.IsNullOrEmpty(errorMessage)) velmeraBuilder.AppendLine($"Error message: {errorMessage}");
                     if (!string.IsNullOrEmpty(location)) velmeraBuilder.AppendLine($"Location: {location}");
                     return velmeraBuilder.ToString();
-                case "GARLANOR":
+                case "Company11":
                     StringBuilder garlanorBuilder = new StringBuilder();
                     garlanorBuilder.AppendLine($"Inbound {contactMethod}");
                     if (!string.IsNullOrEmpty(name)) garlanorBuilder.AppendLine($"Name: {name}");
@@ -843,7 +843,7 @@ namespace valbeRio
                     if (!string.IsNullOrEmpty(errorMessage)) garlanorBuilder.AppendLine($"Error message: {errorMessage}");
                     if (!string.IsNullOrEmpty(location)) garlanorBuilder.AppendLine($"Location: {location}");
                     return garlanorBuilder.ToString();
-                case "SELBEVIK":
+                case "Company12":
                     StringBuilder selbevikBuilder = new StringBuilder();
                     selbevikBuilder.AppendLine($"Inbound {contactMethod}");
                     if (!string.IsNullOrEmpty(name)) selbevikBuilder.AppendLine($"Name: {name}");
@@ -855,7 +855,7 @@ namespace valbeRio
                     if (!string.IsNullOrEmpty(errorMessage)) selbevikBuilder.AppendLine($"Error message: {errorMessage}");
                     if (!string.IsNullOrEmpty(location)) selbevikBuilder.AppendLine($"Location: {location}");
                     return selbevikBuilder.ToString();
-                case "DALSAREX":
+                case "Company13":
                     StringBuilder dalsarexBuilder = new StringBuilder();
                     dalsarexBuilder.AppendLine($"Inbound {contactMethod}");
                     if (!string.IsNullOrEmpty(name)) dalsarexBuilder.AppendLine($"Name: {name}");
@@ -865,7 +865,7 @@ namespace valbeRio
                     if (!string.IsNullOrEmpty(errorMessage)) dalsarexBuilder.AppendLine($"Error message: {errorMessage}");
                     if (!string.IsNullOrEmpty(location)) dalsarexBuilder.AppendLine($"Location: {location}");
                     return dalsarexBuilder.ToString();
-                case "ALDEVO":
+                case "Company14":
                     StringBuilder allintBuilder = new StringBuilder();
                     allintBuilder.AppendLine($"Inbound {contactMethod}");
                     if (!string.IsNullOrEmpty(name)) allintBuilder.AppendLine($"Name: {name}");
@@ -875,7 +875,7 @@ namespace valbeRio
                     if (!string.IsNullOrEmpty(errorMessage)) allintBuilder.AppendLine($"Error message: {errorMessage}");
                     if (!string.IsNullOrEmpty(location)) allintBuilder.AppendLine($"Location: {location}");
                     return allintBuilder.ToString();
-                case "SPECTRUM":
+                case "Company15":
                     StringBuilder spectrumBuilder = new StringBuilder();
                     spectrumBuilder.AppendLine($"Inbound {contactMethod}");
                     if (!string.IsNullOrEmpty(name)) spectrumBuilder.AppendLine($"Name: {name}");
