@@ -1057,57 +1057,67 @@ namespace valbeRio
 
             // An existing desktop file is opened so earlier rows are kept; otherwise an empty
             // package is built in memory. Nothing is written to disk until SaveAs.
-            using (ExcelPackage package = excelFileExists ? new ExcelPackage(excelFile) : new ExcelPackage())
+            try
             {
-                // Only the first worksheet receives rows, whatever its name. A sheet called "Data"
-                // is created only when the workbook has no sheets at all, which is the case for a
-                // new package.
-                ExcelWorksheet worksheet = package.Workbook.Worksheets.Count > 0
-                    ? package.Workbook.Worksheets[0]
-                    : package.Workbook.Worksheets.Add("Data");
+                using (ExcelPackage package = excelFileExists ? new ExcelPackage(excelFile) : new ExcelPackage())
+                {
+                    // Only the first worksheet receives rows, whatever its name. A sheet called "Data"
+                    // is created only when the workbook has no sheets at all, which is the case for a
+                    // new package.
+                    ExcelWorksheet worksheet = package.Workbook.Worksheets.Count > 0
+                        ? package.Workbook.Worksheets[0]
+                        : package.Workbook.Worksheets.Add("Data");
 
-                // Dimension is null on a worksheet with no cells, so an empty or new sheet gives
-                // row 0 and the first record goes to row 1. Otherwise the new row goes one below
-                // the last used row of the sheet's used range. A stray value far below the data
-                // moves the next record under it.
-                int row = worksheet.Dimension?.End.Row ?? 0;
+                    // Dimension is null on a worksheet with no cells, so an empty or new sheet gives
+                    // row 0 and the first record goes to row 1. Otherwise the new row goes one below
+                    // the last used row of the sheet's used range. A stray value far below the data
+                    // moves the next record under it.
+                    int row = worksheet.Dimension?.End.Row ?? 0;
 
-                string selectedCompany = ((ComboBoxItem)VariableComboBox.SelectedItem)?.Content.ToString();
+                    string selectedCompany = ((ComboBoxItem)VariableComboBox.SelectedItem)?.Content.ToString();
 
-                // Column order is the sheet's layout and has no header row: 1 contact method, 2
-                // client, 3 agent, 4 ticket, 5 name, 6 user ID, 7 callback, 8 app/hardware, 9
-                // issue, 10 error, 11 machine, 12 company name, 13 knowledge article, 14 location,
-                // 15 description, 16 troubleshooting, 17 outcome, 18 escalation team. Reordering
-                // these shifts meaning for rows already in the file.
-                worksheet.Cells[row + 1, 1].Value = contactMethod;
-                // The client is read here rather than with the other fields; a null selection
-                // leaves the cell empty.
-                worksheet.Cells[row + 1, 2].Value = selectedCompany;
-                worksheet.Cells[row + 1, 3].Value = agent;
-                worksheet.Cells[row + 1, 4].Value = ticket;
-                worksheet.Cells[row + 1, 5].Value = name;
-                worksheet.Cells[row + 1, 6].Value = userID;
-                worksheet.Cells[row + 1, 7].Value = callbackNumber;
-                worksheet.Cells[row + 1, 8].Value = ah;
-                worksheet.Cells[row + 1, 9].Value = issue;
-                worksheet.Cells[row + 1, 10].Value = errorMessage;
-                worksheet.Cells[row + 1, 11].Value = machineName;
-                worksheet.Cells[row + 1, 12].Value = companyName;
-                worksheet.Cells[row + 1, 13].Value = kaValue;
-                worksheet.Cells[row + 1, 14].Value = location;
-                worksheet.Cells[row + 1, 15].Value = description;
-                worksheet.Cells[row + 1, 16].Value = troubleshooting;
-                // Column 17 holds the same outcome text the notes use: the fixed phrase when
-                // escalated, otherwise the free resolution text, which may be empty.
-                worksheet.Cells[row + 1, 17].Value = escalated ? "Escalated ticket" : resolution;
-                worksheet.Cells[row + 1, 18].Value = escalteam;
+                    // Column order is the sheet's layout and has no header row: 1 contact method, 2
+                    // client, 3 agent, 4 ticket, 5 name, 6 user ID, 7 callback, 8 app/hardware, 9
+                    // issue, 10 error, 11 machine, 12 company name, 13 knowledge article, 14 location,
+                    // 15 description, 16 troubleshooting, 17 outcome, 18 escalation team. Reordering
+                    // these shifts meaning for rows already in the file.
+                    worksheet.Cells[row + 1, 1].Value = contactMethod;
+                    // The client is read here rather than with the other fields; a null selection
+                    // leaves the cell empty.
+                    worksheet.Cells[row + 1, 2].Value = selectedCompany;
+                    worksheet.Cells[row + 1, 3].Value = agent;
+                    worksheet.Cells[row + 1, 4].Value = ticket;
+                    worksheet.Cells[row + 1, 5].Value = name;
+                    worksheet.Cells[row + 1, 6].Value = userID;
+                    worksheet.Cells[row + 1, 7].Value = callbackNumber;
+                    worksheet.Cells[row + 1, 8].Value = ah;
+                    worksheet.Cells[row + 1, 9].Value = issue;
+                    worksheet.Cells[row + 1, 10].Value = errorMessage;
+                    worksheet.Cells[row + 1, 11].Value = machineName;
+                    worksheet.Cells[row + 1, 12].Value = companyName;
+                    worksheet.Cells[row + 1, 13].Value = kaValue;
+                    worksheet.Cells[row + 1, 14].Value = location;
+                    worksheet.Cells[row + 1, 15].Value = description;
+                    worksheet.Cells[row + 1, 16].Value = troubleshooting;
+                    // Column 17 holds the same outcome text the notes use: the fixed phrase when
+                    // escalated, otherwise the free resolution text, which may be empty.
+                    worksheet.Cells[row + 1, 17].Value = escalated ? "Escalated ticket" : resolution;
+                    worksheet.Cells[row + 1, 18].Value = escalteam;
 
-                package.SaveAs(excelFile);
+                    package.SaveAs(excelFile);
+                }
+            }
+            catch (IOException ex)
+            {
+                // A workbook held open by another program cannot be read or replaced; the fields
+                // stay filled so the case can be sent again once the file is closed.
+                MessageBox.Show($"Data not saved to Excel: {ex.Message}", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                return;
             }
 
 
-            // The confirmation is shown only after SaveAs has returned. An exception while opening
-            // or saving skips it.
+            // The confirmation is shown only after SaveAs has returned. An IO error while opening
+            // or saving is reported above in its place.
             MessageBox.Show("Data sent and saved to Excel.", "Information", MessageBoxButton.OK, MessageBoxImage.Information);
         }
     }

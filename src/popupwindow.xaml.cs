@@ -1,3 +1,5 @@
+using System;
+using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -18,9 +20,16 @@ namespace valbeRio
         private void CopyButton_Click(object sender, RoutedEventArgs e)
         {
             // Clipboard.SetText throws on an empty string, and throws when the clipboard is held
-            // by another process.
-            Clipboard.SetText(ResultTextBox.Text);
-            MessageBox.Show("Text copied to clipboard!", "Copy Successful");
+            // by another process; either failure is reported in place of the confirmation.
+            try
+            {
+                Clipboard.SetText(ResultTextBox.Text);
+                MessageBox.Show("Text copied to clipboard!", "Copy Successful");
+            }
+            catch (Exception ex) when (ex is ArgumentException || ex is COMException)
+            {
+                MessageBox.Show($"Text not copied: {ex.Message}", "Copy Failed");
+            }
         }
     }
 }

@@ -1,3 +1,5 @@
+using System;
+using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -17,10 +19,17 @@ namespace valbeRio
 
         private void CopyButton3_Click(object sender, RoutedEventArgs e)
         {
-            // SetText rejects an empty string, so an empty box throws here before the confirmation
-            // shows.
-            Clipboard.SetText(ResultTextBox.Text);
-            MessageBox.Show("Text copied to clipboard!", "Copy Successful");
+            // SetText rejects an empty string, and a clipboard held by another process, so either
+            // is reported here in place of the confirmation.
+            try
+            {
+                Clipboard.SetText(ResultTextBox.Text);
+                MessageBox.Show("Text copied to clipboard!", "Copy Successful");
+            }
+            catch (Exception ex) when (ex is ArgumentException || ex is COMException)
+            {
+                MessageBox.Show($"Text not copied: {ex.Message}", "Copy Failed");
+            }
         }
     }
 }
